@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 /// <summary>
 /// Holds one board's state, options and statistics.
@@ -32,11 +35,11 @@ class GameData {
   /// GameData.
   /// </summary>
   public IEnumerable<GuessRow> Rows { get; private set; }
-  public string Answer { get; }
-  public int WinCount { get; }
-  public int LossCount { get; }
-  public int CurrentStreak { get; }
-  public int MaxStreak { get; }
+  public string Answer { get { return answerWords.ElementAt(answerIndex); } }
+  public int WinCount { get { return results.Count(result => result > 0); } }
+  public int LossCount { get { return results.Count(result => result == 0); } }
+  public int CurrentStreak { get { return currentStreak; } }
+  public int MaxStreak { get { return maxStreak; } }
   public int AttemptCount { get; private set; }
   public int CurrentRow { get; private set; }
   /// <summary>
@@ -49,4 +52,68 @@ class GameData {
   public bool IsGameOver { get; private set; }
   public Statistics Statistics { get; set; }
   public string ShareText { get; private set; }
+
+  static readonly Random random = new Random();
+
+  GameData(string path, IEnumerable<string> validGuesses, IEnumerable<string> answerWords) {
+    savePath = path;
+    this.validGuesses = validGuesses;
+    this.answerWords = answerWords;
+    results = new List<int>();
+    Rows = new List<GuessRow>();
+  }
+
+  /// <summary>
+  /// Writes a new board: a random answer, no guesses, options off, no statistics.
+  /// </summary>
+  public static void CreateNew(string path, IEnumerable<string> validGuesses, IEnumerable<string> answerWords) {
+    new GameData(path, validGuesses, answerWords) { answerIndex = random.Next(answerWords.Count()) }.Save();
+  }
+
+  /// <summary>
+  /// Reads a board written by Save; a file of another name or version is refused.
+  /// </summary>
+  public static GameData Load(string path, IEnumerable<string> validGuesses, IEnumerable<string> answerWords) {
+    string text = File.ReadAllText(path);
+    string[] lines = text.Split('\n');
+    if (lines[0] != BoardName + " " + FormatVersion) {
+      throw new InvalidDataException("Not a board file: " + path);
+    }
+    var data = new GameData(path, validGuesses, answerWords) {
+      savedText = text,
+      answerIndex = int.Parse(lines[1]),
+      HardMode = bool.Parse(lines[2]),
+      DarkMode = bool.Parse(lines[3]),
+      ShowHints = bool.Parse(lines[4]),
+      SoundOn = bool.Parse(lines[5]),
+      currentStreak = int.Parse(lines[6]),
+      maxStreak = int.Parse(lines[7])
+    };
+    data.results.AddRange(lines[8].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse));
+    data.Statistics = new Statistics(data.results);
+    foreach (string word in lines.Skip(9)) {
+      data.AddRow(word);
+    }
+    return data;
+  }
+
+  /// <summary>
+  /// Writes the board to its file, unless it is unchanged since last read or written.
+  /// </summary>
+  public void Save() {
+    var lines = new List<object> { BoardName + " " + FormatVersion, answerIndex, HardMode, DarkMode, ShowHints, SoundOn, currentStreak, maxStreak, string.Join(" ", results) };
+    lines.AddRange(Rows.Select(row => row.Word));
+    string text = string.Join("\n", lines);
+    if (text != savedText) {
+      File.WriteAllText(savePath, text);
+      savedText = text;
+    }
+  }
+
+  void AddRow(string word) {
+    Rows = new List<GuessRow>(Rows) { new GuessRow(word, Answer) };
+    AttemptCount = Rows.Count();
+    CurrentRow = AttemptCount;
+    IsGameOver = word == Answer || AttemptCount == 6;
+  }
 }

@@ -35,13 +35,13 @@ static partial class Program {
         WindowInterop.ShowMessage(EmbeddedStringTable.GetString(25168), EmbeddedStringTable.GetString(28769), MessageBoxButtons.OK, MessageBoxIcon.Hand);
       } else {
         string boardPath = Path.Combine(Application.StartupPath, EmbeddedStringTable.GetString(31686));
+        // One word per line; blank lines are dropped.
+        ValidGuesses = TextLoader.ReadText(EmbeddedStringTable.GetString(25332)).Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+        AnswerWords = TextLoader.ReadText(EmbeddedStringTable.GetString(25386)).Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
         // First run: create the board file before loading it.
         if (!File.Exists(boardPath)) {
           GameData.CreateNew(boardPath, ValidGuesses, AnswerWords);
         }
-        // One word per line; blank lines are dropped.
-        ValidGuesses = TextLoader.ReadText(EmbeddedStringTable.GetString(25332)).Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-        AnswerWords = TextLoader.ReadText(EmbeddedStringTable.GetString(25386)).Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
         GameData = GameData.Load(boardPath, ValidGuesses, AnswerWords);
         ToolStripManager.RenderMode = ToolStripManagerRenderMode.System;
         Application.EnableVisualStyles();
@@ -59,6 +59,37 @@ static partial class Program {
         instanceMutex.ReleaseMutex();
       }
     }
+  }
+
+  static Program() {
+    BuildVersion = Application.ProductVersion;
+    BuildTime = File.GetLastWriteTime(typeof(Program).Assembly.Location);
+  }
+
+  static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e) {
+    ReportError((Exception)e.ExceptionObject);
+  }
+
+  static void OnThreadException(object sender, ThreadExceptionEventArgs e) {
+    ReportError(e.Exception);
+  }
+
+  /// <summary>
+  /// Writes the build, system and exception details to a report file beside the exe, then tells
+  /// the player where it is.
+  /// </summary>
+  static void ReportError(Exception ex) {
+    string path = Path.Combine(Application.StartupPath, ErrorLogFileName.Replace("TIMESTAMP", DateTime.Now.ToString("yyyyMMdd-HHmmss")));
+    var report = new StringBuilder();
+    report.AppendLine(AppTitle);
+    report.AppendLine("Version: " + BuildVersion);
+    report.AppendLine("Built: " + BuildTime);
+    foreach (var property in typeof(SystemInfo).GetProperties()) {
+      report.AppendLine(property.Name + ": " + property.GetValue(null));
+    }
+    report.AppendLine(ex.ToString());
+    File.WriteAllText(path, report.ToString());
+    WindowInterop.ShowMessage(AppTitle + " has failed. The error report is in " + path, AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
   }
 
   internal static DateTime BuildTime { get; }

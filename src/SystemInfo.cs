@@ -1,5 +1,6 @@
 using Microsoft.VisualBasic.Devices;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Static machine and OS details; ComputerInfo requires a reference to the Microsoft.VisualBasic
@@ -18,4 +19,18 @@ class SystemInfo {
   public static string CultureName { get; }
   public static string MachineName { get; }
   public static TimeSpan Uptime { get; }
+
+  static SystemInfo() {
+    computerInfo = new ComputerInfo();
+    OsFullName = computerInfo.OSFullName;
+    OsPlatform = computerInfo.OSPlatform;
+    TotalPhysicalMemory = computerInfo.TotalPhysicalMemory;
+    AvailablePhysicalMemory = computerInfo.AvailablePhysicalMemory;
+    OsVersion = computerInfo.OSVersion;
+    TotalVirtualMemory = computerInfo.TotalVirtualMemory;
+    ProcessorCount = Environment.ProcessorCount;
+    CultureName = CultureInfo.CurrentCulture.Name;
+    MachineName = Environment.MachineName;
+    Uptime = TimeSpan.FromMilliseconds(Environment.TickCount & int.MaxValue);
+  }
 }

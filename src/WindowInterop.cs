@@ -91,4 +91,9 @@ internal class WindowInterop
 
 	[DllImport("user32.dll", EntryPoint="EndDialog")]
 	public static extern int EndDialog(IntPtr hDlg, IntPtr result);
+
+	public static DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+	{
+		return MessageBox.Show(text, caption, buttons, icon);
+	}
 }

@@ -1,0 +1,5 @@
+/// <summary>
+/// A hint's state; only LetterHint uses it.
+/// </summary>
+enum HintState {
+}

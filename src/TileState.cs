@@ -1,0 +1,9 @@
+/// <summary>
+/// A tile's scoring state; a letter's best state is the highest.
+/// </summary>
+enum TileState {
+  Empty,
+  Absent,
+  Present,
+  Correct
+}
