@@ -67,7 +67,7 @@ class GameData {
   /// Writes a new board: a random answer, no guesses, options off, no statistics.
   /// </summary>
   public static void CreateNew(string path, IEnumerable<string> validGuesses, IEnumerable<string> answerWords) {
-    new GameData(path, validGuesses, answerWords) { answerIndex = random.Next(answerWords.Count()) }.Save();
+    new GameData(path, validGuesses, answerWords).NewGame();
   }
 
   /// <summary>
@@ -110,10 +110,63 @@ class GameData {
     }
   }
 
+  /// <summary>
+  /// Plays a guess and saves the board; a refused guess changes nothing and returns only a Status.
+  /// </summary>
+  public GameMessage Guess(string word) {
+    if (word.Length < 5) {
+      return new GameMessage(null, null, "Not enough letters", null);
+    }
+    if (!validGuesses.Contains(word) && !answerWords.Contains(word)) {
+      return new GameMessage(null, null, "Not in word list", null);
+    }
+    foreach (GuessRow row in HardMode ? Rows : new GuessRow[0]) {
+      for (int column = 0; column < 5; column++) {
+        Tile tile = row.Tiles[column];
+        if (tile.State == TileState.Correct && word[column] != tile.Letter) {
+          return new GameMessage(null, null, "Letter " + (column + 1) + " must be " + char.ToUpper(tile.Letter), null);
+        }
+        if (tile.State == TileState.Present && !word.Contains(tile.Letter)) {
+          return new GameMessage(null, null, "Guess must use " + char.ToUpper(tile.Letter), null);
+        }
+      }
+    }
+    AddRow(word);
+    var message = new GameMessage(null, null, null, null);
+    if (IsGameOver) {
+      bool won = word == Answer;
+      results.Add(won ? AttemptCount : 0);
+      currentStreak = won ? currentStreak + 1 : 0;
+      maxStreak = Math.Max(maxStreak, currentStreak);
+      Statistics = new Statistics(results);
+      message = won
+        ? new GameMessage("You won!", "Solved in " + AttemptCount + " guesses.", "You won!", ShareText)
+        : new GameMessage("Game over", "The word was " + Answer.ToUpper() + ".", "Game over", ShareText);
+    }
+    Save();
+    return message;
+  }
+
+  /// <summary>
+  /// Starts the next game with a new random answer.
+  /// </summary>
+  public void NewGame() {
+    answerIndex = random.Next(answerWords.Count());
+    Rows = new List<GuessRow>();
+    AttemptCount = CurrentRow = 0;
+    IsGameOver = false;
+    ShareText = null;
+    Save();
+  }
+
   void AddRow(string word) {
     Rows = new List<GuessRow>(Rows) { new GuessRow(word, Answer) };
     AttemptCount = Rows.Count();
     CurrentRow = AttemptCount;
     IsGameOver = word == Answer || AttemptCount == 6;
+    if (IsGameOver) {
+      ShareText = Program.AppTitle + " " + (word == Answer ? AttemptCount.ToString() : "X") + "/6\n"
+        + string.Join("\n", Rows.Select(row => string.Concat(row.Tiles.Select(tile => new[] { "", "\u2B1B", "\U0001F7E8", "\U0001F7E9" }[(int)tile.State]))));
+    }
   }
 }

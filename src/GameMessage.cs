@@ -11,4 +11,11 @@ class GameMessage {
   public string Detail { get; private set; }
   public string Status { get; private set; }
   public string Footer { get; private set; }
+
+  public GameMessage(string headline, string detail, string status, string footer) {
+    Headline = headline;
+    Detail = detail;
+    Status = status;
+    Footer = footer;
+  }
 }

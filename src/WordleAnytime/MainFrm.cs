@@ -1,4 +1,9 @@
+using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Media;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace WordleAnytime
@@ -159,5 +164,163 @@ namespace WordleAnytime
 		private Label cellLabel29;
 
 		private Label cellLabel30;
+
+		/// <summary>
+		/// The cell that the next letter goes into.
+		/// </summary>
+		private CellPosition position;
+
+		/// <summary>
+		/// Back colours of the tile states: Empty keeps the grid's colour, then grey, yellow and green.
+		/// </summary>
+		private static readonly Color[] stateColors = { Color.Empty, Color.Gray, Color.Goldenrod, Color.Green };
+
+		public MainFrm()
+		{
+			InitializeComponent();
+			ShowBoard(null);
+		}
+
+		private void InitializeComponent()
+		{
+			toolStripButton1 = new ToolStripButton("New game");
+			toolStripButton1.Click += NewGame_Click;
+			toolStripButton2 = new ToolStripButton("Share");
+			toolStripButton2.Click += Share_Click;
+			toolStripMenuItem1 = new ToolStripMenuItem("Hard mode");
+			toolStripMenuItem2 = new ToolStripMenuItem("Dark mode");
+			toolStripMenuItem3 = new ToolStripMenuItem("Show hints");
+			toolStripMenuItem4 = new ToolStripMenuItem("Sound");
+			toolStripDropDownButton1 = new ToolStripDropDownButton("Options");
+			toolStripDropDownButton1.DropDownItems.AddRange(new ToolStripItem[] { toolStripMenuItem1, toolStripMenuItem2, toolStripMenuItem3, toolStripMenuItem4 });
+			foreach (ToolStripMenuItem item in toolStripDropDownButton1.DropDownItems)
+			{
+				item.CheckOnClick = true;
+				item.Click += Option_Click;
+			}
+			toolStripMenuItem1.Checked = Program.GameData.HardMode;
+			toolStripMenuItem2.Checked = Program.GameData.DarkMode;
+			toolStripMenuItem3.Checked = Program.GameData.ShowHints;
+			toolStripMenuItem4.Checked = Program.GameData.SoundOn;
+			toolStrip1 = new ToolStrip();
+			toolStrip1.Items.AddRange(new ToolStripItem[] { toolStripButton1, toolStripButton2, toolStripDropDownButton1 });
+			toolStripStatusLabel1 = new ToolStripStatusLabel();
+			toolStripStatusLabel2 = new ToolStripStatusLabel();
+			toolStripStatusLabel3 = new ToolStripStatusLabel();
+			statusStrip1 = new StatusStrip();
+			statusStrip1.Items.AddRange(new ToolStripItem[] { toolStripStatusLabel1, toolStripStatusLabel2, toolStripStatusLabel3 });
+			gridPanel = new Panel { Bounds = new Rectangle(205, 35, 270, 324) };
+			for (int cell = 0; cell < 30; cell++)
+			{
+				Label label = new Label { Bounds = new Rectangle(cell % 5 * 54, cell / 5 * 54, 50, 50), BorderStyle = BorderStyle.FixedSingle, TextAlign = ContentAlignment.MiddleCenter, Font = new Font(Font.FontFamily, 20, FontStyle.Bold) };
+				gridPanel.Controls.Add(label);
+				GetType().GetField("cellLabel" + (cell + 1), BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, label);
+			}
+			keyboardPanel = new KeyboardPanel { Location = new Point(170, 370) };
+			keyboardPanel.KeyPressed += Key_Press;
+			KeyPress += Key_Press;
+			KeyPreview = true;
+			Text = Program.AppTitle;
+			ClientSize = new Size(680, 530);
+			Controls.AddRange(new Control[] { gridPanel, keyboardPanel, toolStrip1, statusStrip1 });
+		}
+
+		/// <summary>
+		/// Letters fill the current row, Backspace clears its last letter and Enter submits it.
+		/// </summary>
+		private void Key_Press(object sender, KeyPressEventArgs e)
+		{
+			char key = char.ToLower(e.KeyChar);
+			if (gameOver)
+			{
+				return;
+			}
+			if (key == '\b' && position.Column > 0)
+			{
+				position.Column--;
+				gridPanel.Controls[position.Row * 5 + position.Column].Text = "";
+			}
+			else if (key >= 'a' && key <= 'z' && position.Column < 5)
+			{
+				gridPanel.Controls[position.Row * 5 + position.Column].Text = char.ToUpper(key).ToString();
+				position.Column++;
+			}
+			else if (key == '\r')
+			{
+				string word = string.Concat(Enumerable.Range(position.Row * 5, position.Column).Select(cell => gridPanel.Controls[cell].Text)).ToLower();
+				GameMessage message = Program.GameData.Guess(word);
+				ShowBoard(message.Status);
+				if (Program.GameData.SoundOn && (gameOver || message.Status != null))
+				{
+					(gameOver ? SystemSounds.Asterisk : SystemSounds.Beep).Play();
+				}
+				if (gameOver)
+				{
+					WindowInterop.ShowMessage(message.Detail + Environment.NewLine + Environment.NewLine + message.Footer, message.Headline, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				}
+			}
+		}
+
+		private void Option_Click(object sender, EventArgs e)
+		{
+			Program.GameData.HardMode = toolStripMenuItem1.Checked;
+			Program.GameData.DarkMode = toolStripMenuItem2.Checked;
+			Program.GameData.ShowHints = toolStripMenuItem3.Checked;
+			Program.GameData.SoundOn = toolStripMenuItem4.Checked;
+			Program.GameData.Save();
+			ShowBoard(null);
+		}
+
+		private void NewGame_Click(object sender, EventArgs e)
+		{
+			Program.GameData.NewGame();
+			foreach (Control cell in gridPanel.Controls)
+			{
+				cell.Text = "";
+			}
+			ShowBoard(null);
+		}
+
+		private void Share_Click(object sender, EventArgs e)
+		{
+			Clipboard.SetText(Program.GameData.ShareText);
+		}
+
+		/// <summary>
+		/// Shows the board from GameData: the guessed rows in their colours, the hints, the options'
+		/// colours and the status bar.
+		/// </summary>
+		private void ShowBoard(string status)
+		{
+			GameData data = Program.GameData;
+			gameOver = data.IsGameOver;
+			toolStripButton1.Enabled = toolStripButton2.Enabled = gameOver;
+			if (position.Row != data.CurrentRow)
+			{
+				position.Row = data.CurrentRow;
+				position.Column = 0;
+			}
+			BackColor = data.DarkMode ? Color.FromArgb(32, 32, 32) : SystemColors.Control;
+			ForeColor = data.DarkMode ? Color.WhiteSmoke : SystemColors.ControlText;
+			for (int cell = 0; cell < 30; cell++)
+			{
+				GuessRow row = data.Rows.ElementAtOrDefault(cell / 5);
+				Tile tile = row == null ? new Tile() : row.Tiles[cell % 5];
+				if (row != null)
+				{
+					gridPanel.Controls[cell].Text = char.ToUpper(tile.Letter).ToString();
+				}
+				gridPanel.Controls[cell].BackColor = stateColors[(int)tile.State];
+				gridPanel.Controls[cell].ForeColor = row == null ? Color.Empty : Color.White;
+			}
+			for (char letter = 'a'; letter <= 'z'; letter++)
+			{
+				TileState best = data.Rows.SelectMany(row => row.Tiles).Where(tile => tile.Letter == letter).Select(tile => tile.State).DefaultIfEmpty().Max();
+				keyboardPanel.ColorKey(letter, data.ShowHints ? stateColors[(int)best] : Color.Empty);
+			}
+			toolStripStatusLabel1.Text = string.Format(StatsFormat, data.WinCount, data.LossCount);
+			toolStripStatusLabel2.Text = "Streak: " + data.CurrentStreak + "  Best: " + data.MaxStreak + "  Wins by guesses: " + string.Join(" ", data.Statistics.Counts);
+			toolStripStatusLabel3.Text = status;
+		}
 	}
 }
