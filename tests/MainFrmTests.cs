@@ -1,7 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,5 +26,18 @@ public class MainFrmTests {
       Assert.Equal("CRANE", string.Concat(cells.Select(cell => cell.Text)));
       Assert.Equal(new[] { Color.Goldenrod, Color.Gray, Color.Green, Color.Gray, Color.Goldenrod }, cells.Select(cell => cell.BackColor).ToArray());
     }
+  }
+
+  [Fact]
+  public void FirstStartCreatesTheBoard() {
+    string boardPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, EmbeddedStringTable.GetString(31686));
+    File.Delete(boardPath);
+    using (Process program = Process.Start("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Program.exe") + "\"")) {
+      for (int wait = 0; wait < 100 && !File.Exists(boardPath); wait++) {
+        Thread.Sleep(100);
+      }
+      program.Kill();
+    }
+    Assert.True(File.Exists(boardPath));
   }
 }
