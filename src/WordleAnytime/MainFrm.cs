@@ -23,35 +23,35 @@ namespace WordleAnytime
 
 		private ToolStrip toolStrip1;
 
-		private ToolStripButton toolStripButton1;
+		private ToolStripButton newGameButton;
 
 		private TextBox textBox1;
 
 		private Button button1;
 
-		private ToolStripButton toolStripButton2;
+		private ToolStripButton shareButton;
 
 		private ToolStripButton toolStripButton3;
 
-		private ToolStripDropDownButton toolStripDropDownButton1;
+		private ToolStripDropDownButton optionsButton;
 
-		private ToolStripMenuItem toolStripMenuItem1;
+		private ToolStripMenuItem hardModeMenuItem;
 
 		private ToolStripSeparator toolStripSeparator1;
 
-		private ToolStripMenuItem toolStripMenuItem2;
+		private ToolStripMenuItem darkModeMenuItem;
 
-		private ToolStripMenuItem toolStripMenuItem3;
+		private ToolStripMenuItem showHintsMenuItem;
 
-		private ToolStripMenuItem toolStripMenuItem4;
+		private ToolStripMenuItem soundMenuItem;
 
 		private StatusStrip statusStrip1;
 
-		private ToolStripStatusLabel toolStripStatusLabel1;
+		private ToolStripStatusLabel statsLabel;
 
-		private ToolStripStatusLabel toolStripStatusLabel2;
+		private ToolStripStatusLabel streakLabel;
 
-		private ToolStripStatusLabel toolStripStatusLabel3;
+		private ToolStripStatusLabel statusLabel;
 
 		private ToolStripMenuItem toolStripMenuItem5;
 
@@ -183,32 +183,32 @@ namespace WordleAnytime
 
 		private void InitializeComponent()
 		{
-			toolStripButton1 = new ToolStripButton("New game");
-			toolStripButton1.Click += NewGame_Click;
-			toolStripButton2 = new ToolStripButton("Share");
-			toolStripButton2.Click += Share_Click;
-			toolStripMenuItem1 = new ToolStripMenuItem("Hard mode");
-			toolStripMenuItem2 = new ToolStripMenuItem("Dark mode");
-			toolStripMenuItem3 = new ToolStripMenuItem("Show hints");
-			toolStripMenuItem4 = new ToolStripMenuItem("Sound");
-			toolStripDropDownButton1 = new ToolStripDropDownButton("Options");
-			toolStripDropDownButton1.DropDownItems.AddRange(new ToolStripItem[] { toolStripMenuItem1, toolStripMenuItem2, toolStripMenuItem3, toolStripMenuItem4 });
-			foreach (ToolStripMenuItem item in toolStripDropDownButton1.DropDownItems)
+			newGameButton = new ToolStripButton("New game");
+			newGameButton.Click += NewGame_Click;
+			shareButton = new ToolStripButton("Share");
+			shareButton.Click += Share_Click;
+			hardModeMenuItem = new ToolStripMenuItem("Hard mode");
+			darkModeMenuItem = new ToolStripMenuItem("Dark mode");
+			showHintsMenuItem = new ToolStripMenuItem("Show hints");
+			soundMenuItem = new ToolStripMenuItem("Sound");
+			optionsButton = new ToolStripDropDownButton("Options");
+			optionsButton.DropDownItems.AddRange(new ToolStripItem[] { hardModeMenuItem, darkModeMenuItem, showHintsMenuItem, soundMenuItem });
+			foreach (ToolStripMenuItem item in optionsButton.DropDownItems)
 			{
 				item.CheckOnClick = true;
 				item.Click += Option_Click;
 			}
-			toolStripMenuItem1.Checked = Program.GameData.HardMode;
-			toolStripMenuItem2.Checked = Program.GameData.DarkMode;
-			toolStripMenuItem3.Checked = Program.GameData.ShowHints;
-			toolStripMenuItem4.Checked = Program.GameData.SoundOn;
+			hardModeMenuItem.Checked = Program.GameData.HardMode;
+			darkModeMenuItem.Checked = Program.GameData.DarkMode;
+			showHintsMenuItem.Checked = Program.GameData.ShowHints;
+			soundMenuItem.Checked = Program.GameData.SoundOn;
 			toolStrip1 = new ToolStrip();
-			toolStrip1.Items.AddRange(new ToolStripItem[] { toolStripButton1, toolStripButton2, toolStripDropDownButton1 });
-			toolStripStatusLabel1 = new ToolStripStatusLabel();
-			toolStripStatusLabel2 = new ToolStripStatusLabel();
-			toolStripStatusLabel3 = new ToolStripStatusLabel();
+			toolStrip1.Items.AddRange(new ToolStripItem[] { newGameButton, shareButton, optionsButton });
+			statsLabel = new ToolStripStatusLabel();
+			streakLabel = new ToolStripStatusLabel();
+			statusLabel = new ToolStripStatusLabel();
 			statusStrip1 = new StatusStrip();
-			statusStrip1.Items.AddRange(new ToolStripItem[] { toolStripStatusLabel1, toolStripStatusLabel2, toolStripStatusLabel3 });
+			statusStrip1.Items.AddRange(new ToolStripItem[] { statsLabel, streakLabel, statusLabel });
 			gridPanel = new Panel { Bounds = new Rectangle(205, 35, 270, 324) };
 			for (int cell = 0; cell < 30; cell++)
 			{
@@ -263,10 +263,10 @@ namespace WordleAnytime
 
 		private void Option_Click(object sender, EventArgs e)
 		{
-			Program.GameData.HardMode = toolStripMenuItem1.Checked;
-			Program.GameData.DarkMode = toolStripMenuItem2.Checked;
-			Program.GameData.ShowHints = toolStripMenuItem3.Checked;
-			Program.GameData.SoundOn = toolStripMenuItem4.Checked;
+			Program.GameData.HardMode = hardModeMenuItem.Checked;
+			Program.GameData.DarkMode = darkModeMenuItem.Checked;
+			Program.GameData.ShowHints = showHintsMenuItem.Checked;
+			Program.GameData.SoundOn = soundMenuItem.Checked;
 			Program.GameData.Save();
 			ShowBoard(null);
 		}
@@ -294,7 +294,7 @@ namespace WordleAnytime
 		{
 			GameData data = Program.GameData;
 			gameOver = data.IsGameOver;
-			toolStripButton1.Enabled = toolStripButton2.Enabled = gameOver;
+			newGameButton.Enabled = shareButton.Enabled = gameOver;
 			if (position.Row != data.CurrentRow)
 			{
 				position.Row = data.CurrentRow;
@@ -318,9 +318,9 @@ namespace WordleAnytime
 				TileState best = data.Rows.SelectMany(row => row.Tiles).Where(tile => tile.Letter == letter).Select(tile => tile.State).DefaultIfEmpty().Max();
 				keyboardPanel.ColorKey(letter, data.ShowHints ? stateColors[(int)best] : Color.Empty);
 			}
-			toolStripStatusLabel1.Text = string.Format(StatsFormat, data.WinCount, data.LossCount);
-			toolStripStatusLabel2.Text = "Streak: " + data.CurrentStreak + "  Best: " + data.MaxStreak + "  Wins by guesses: " + string.Join(" ", data.Statistics.Counts);
-			toolStripStatusLabel3.Text = status;
+			statsLabel.Text = string.Format(StatsFormat, data.WinCount, data.LossCount);
+			streakLabel.Text = "Streak: " + data.CurrentStreak + "  Best: " + data.MaxStreak + "  Wins by guesses: " + string.Join(" ", data.Statistics.Counts);
+			statusLabel.Text = status;
 		}
 	}
 }
