@@ -6,7 +6,7 @@ namespace WordleAnytime.Properties {
     static global::System.Globalization.CultureInfo resourceCulture;
 
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    internal static global::System.Resources.ResourceManager Manager { get; }
+    internal static global::System.Resources.ResourceManager ResourceManager { get; }
 
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
     internal static global::System.Globalization.CultureInfo Culture { get; set; }
