@@ -41,7 +41,7 @@ public class GameDataTests {
     Assert.Equal(board.Rows.Select(row => row.Word), loaded.Rows.Select(row => row.Word));
     Assert.Equal(1, loaded.CurrentRow);
     string path = Path.GetTempFileName();
-    File.WriteAllText(path, "WABoard 2\n0");
+    File.WriteAllText(path, GameData.BoardName + " 2\n0");
     Assert.Throws<InvalidDataException>(() => GameData.Load(path, ValidGuesses, AnswerWords));
   }
 
